@@ -36,6 +36,7 @@ namespace ObnoLix.Tests
                 prcRun.StandardInput.Close();
                 string sOutput = prcRun.StandardOutput.ReadToEnd();
                 Assert.True(prcRun.WaitForExit(30000));
+                Assert.Equal(0, prcRun.ExitCode);
                 return sOutput;
             }
         }
