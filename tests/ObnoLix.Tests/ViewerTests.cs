@@ -69,7 +69,7 @@ namespace ObnoLix.Tests
         [Fact]
         public void StartWithAMissingPathExitsWithoutAWindow()
         {
-            string sExe = Path.Combine(REPO_ROOT, "002_ObnoLixUI/bin/Debug/net48/ObnoLix.UI.exe");
+            string sExe = Path.Combine(REPO_ROOT, "ObnoLix.UI/bin/Debug/net48/ObnoLix.UI.exe");
             Run(sExe, Path.Combine(NewFolder(), "missing.png"), System.Environment.GetEnvironmentVariable("PATH"));
         }
 
