@@ -30,7 +30,7 @@ namespace ObnoLix.UI
                 string sProcessName = Process.GetCurrentProcess().ProcessName;
                 // The count includes this process, so start-up goes ahead while the total,
                 // counting this copy, is at most MaxInstances; otherwise it exits silently.
-                if ((Process.GetProcessesByName(sProcessName).Length > ApplicationData.MaxInstances))
+                if (Process.GetProcessesByName(sProcessName).Length > ApplicationData.MaxInstances)
                     return;
 
 			    // Both settings must be applied before any form is created, or they are not
